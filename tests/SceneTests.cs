@@ -1,0 +1,49 @@
+using Chronos;
+using Restifizer;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class SceneTests
+{
+    [Fact]
+    public void CommonIsTheFirstAwakenedUntilItsSceneUnloads()
+    {
+        var first = Game.Load();
+        new GameObject("Common2").AddComponent<Common>();
+        Assert.Same(first, Common.ShareInstance());
+
+        var next = Game.Load();
+        Assert.Same(next, Common.ShareInstance());
+    }
+
+    [Fact]
+    public void DontDestroyTimekeeperKeepsItsObjectThroughASceneLoad()
+    {
+        Game.Load();
+        var keeper = new GameObject("Timekeeper");
+        var timekeeper = keeper.AddComponent<Timekeeper>();
+        keeper.AddComponent<DontDestroyTimekeeper>();
+        var other = new GameObject("Other");
+
+        SceneManager.LoadScene("Next");
+
+        Assert.True(keeper);
+        Assert.True(timekeeper);
+        Assert.False(other);
+        Assert.Null(GameObject.Find("Other"));
+    }
+
+    [Fact]
+    public void ApiErrorHandlerLogsTheMessageAndHandlesIt()
+    {
+        Game.Load();
+        IErrorHandler handler = new GameObject("Api").AddComponent<ApiManageErrorHandle>();
+        bool handled = false;
+
+        string log = Game.Log(() => handled = handler.onRestifizerError(new RestifizerError(404, "Not Found")));
+
+        Assert.True(handled);
+        Assert.Equal("404 Not Found", log.Trim());
+    }
+}
