@@ -10,6 +10,14 @@ public class TutorialTests
 {
     static float Alpha(RectTransform graphic) => graphic.GetComponent<Graphic>().color.a;
 
+    // Gives a hint its backdrop, text and next button, as its scene does.
+    static void Dress(dynamic hint)
+    {
+        hint.bg = Game.Ui<Image>();
+        hint.tutorialText = Game.Ui<Text>();
+        hint.nextBtn = Game.Ui<Image>();
+    }
+
     [Fact]
     public void Phase1HintPausesUntilNextThenSavesAndStaysDismissed()
     {
@@ -17,9 +25,7 @@ public class TutorialTests
         var menu = new GameObject("Menu") { tag = "MenuButton" }.AddComponent<Image>();
         var hint = new GameObject("Hint").AddComponent<Level1Tutorial>();
         hint.tutorial = Game.Panel();
-        hint.bg = Game.Ui<Image>();
-        hint.tutorialText = Game.Ui<Text>();
-        hint.nextBtn = Game.Ui<Image>();
+        Dress(hint);
         hint.starTut = new GameObject("Star");
         hint.starTut.SetActive(false);
         UserData.Instance.WasPlayedTutorial = true;
@@ -78,9 +84,7 @@ public class TutorialTests
         common.isHoldSprint = true;
         var hint = new GameObject("Hint").AddComponent<Level1Tutorial3>();
         hint.tutorial3 = Game.Panel();
-        hint.bg = Game.Ui<Image>();
-        hint.tutorialText = Game.Ui<Text>();
-        hint.nextBtn = Game.Ui<Image>();
+        Dress(hint);
 
         Game.Enter(hint, Game.Head());
         Assert.False(common.isHoldSprint);
@@ -104,9 +108,7 @@ public class TutorialTests
         var common = Game.Load();
         var hint = new GameObject("Hint").AddComponent<Level1Tutorial4>();
         hint.tutorial4 = Game.Panel();
-        hint.bg = Game.Ui<Image>();
-        hint.tutorialText = Game.Ui<Text>();
-        hint.nextBtn = Game.Ui<Image>();
+        Dress(hint);
 
         Game.Enter(hint, Game.Head());
         Game.Play(0.5f);
@@ -166,15 +168,13 @@ public class TutorialTests
         Check<Level20Tutorial>(() => UserData.Instance.CompleteTutorialPhase3, true);
         Check<Level26Tutorial>(() => UserData.Instance.CompleteTutorialPhase4, false);
 
-        static void Check<T>(Func<bool> phaseDone, bool hidesMenu) where T : MonoBehaviour, new()
+        void Check<T>(Func<bool> phaseDone, bool hidesMenu) where T : MonoBehaviour, new()
         {
             var common = Game.Load();
             var menu = new GameObject("Menu") { tag = "MenuButton" }.AddComponent<Image>();
             dynamic hint = new GameObject("Hint").AddComponent<T>();
             RectTransform panel = hint.tutorial = Game.Panel();
-            hint.bg = Game.Ui<Image>();
-            hint.tutorialText = Game.Ui<Text>();
-            hint.nextBtn = Game.Ui<Image>();
+            Dress(hint);
             GameObject component = hint.componentTutorial = new GameObject("Component");
             component.SetActive(false);
             Game.Play(Game.Frame);
