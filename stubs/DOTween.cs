@@ -69,8 +69,6 @@ namespace DG.Tweening
 
         internal override void Goto(float t)
         {
-            if (done)
-                return;
             foreach (var (start, tween) in items)
                 tween.Goto(t - delay - start);
             base.Goto(t);
