@@ -1,9 +1,16 @@
 using UnityEngine;
 
 public class DontDestroyTimekeeper : MonoBehaviour {
+	static DontDestroyTimekeeper instance;
+
 	void Awake()
 	{
-		// Keeps this object alive across scene loads; each reload of its scene adds another copy.
+		// Keeps the first of these alive across scene loads; a reload of its scene drops its new copy.
+		if (instance != null) {
+			Destroy(gameObject);
+			return;
+		}
+		instance = this;
 		DontDestroyOnLoad(gameObject);
 	}
 	// Use this for initialization

@@ -10,7 +10,11 @@ namespace Chronos
         public static Timekeeper instance;
         readonly Dictionary<string, Clock> clocks = new Dictionary<string, Clock>();
 
-        void Awake() => instance = this;
+        void Awake()
+        {
+            if (instance == null)
+                instance = this;
+        }
 
         public GlobalClock AddClock(string key)
         {

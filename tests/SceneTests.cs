@@ -18,7 +18,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void DontDestroyTimekeeperKeepsItsObjectThroughASceneLoad()
+    public void DontDestroyTimekeeperKeepsOneTimekeeperThroughSceneLoads()
     {
         Game.Load();
         var keeper = new GameObject("Timekeeper");
@@ -32,6 +32,17 @@ public class SceneTests
         Assert.True(timekeeper);
         Assert.False(other);
         Assert.Null(GameObject.Find("Other"));
+
+        // The scene is loaded again, with its own timekeeper.
+        var copy = new GameObject("Timekeeper");
+        copy.AddComponent<Timekeeper>();
+        copy.AddComponent<DontDestroyTimekeeper>();
+
+        Assert.False(copy);
+        Assert.Same(keeper, GameObject.Find("Timekeeper"));
+        Assert.Same(timekeeper, Timekeeper.instance);
+        // Later tests load their scenes without it.
+        Object.Destroy(keeper);
     }
 
     [Fact]
