@@ -103,7 +103,7 @@ public class EndpointTutorial : MonoBehaviour
                 deg = Settings.Direction.Up;
                 break;
             case EndPointDirection.Down:
-                deg = Settings.Direction.Down; ;
+                deg = Settings.Direction.Down;
                 break;
 			default:
 				break;
