@@ -3,7 +3,7 @@ using Restifizer;
 
 public class ApiManageErrorHandle :MonoBehaviour, IErrorHandler
 {
-    	public bool onRestifizerError(Restifizer.RestifizerError restifizerError)
+    	public bool onRestifizerError(RestifizerError restifizerError)
 	{
 		Debug.Log(restifizerError.Message);
 

@@ -34,14 +34,14 @@ public class Level1Tutorial31 : MonoBehaviour
                         // close the hint.
                         if (EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId))
                         {
-                            UnityEngine.Debug.Log("Touch Sprint");
+                            Debug.Log("Touch Sprint");
                             return;
                         }
                             
                     }
-                    UnityEngine.Debug.Log("Don't Care");
-                    UnityEngine.Debug.Log("Event System: " + EventSystem.current);
-                    UnityEngine.Debug.Log("Point: " + (EventSystem.current != null && EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)));
+                    Debug.Log("Don't Care");
+                    Debug.Log("Event System: " + EventSystem.current);
+                    Debug.Log("Point: " + (EventSystem.current != null && EventSystem.current.IsPointerOverGameObject(Input.GetTouch(0).fingerId)));
                     Common.ShareInstance().isGamePause = false;
                     TransformHelper.Hide(tutorial31);
 
