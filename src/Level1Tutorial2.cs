@@ -8,7 +8,7 @@ public class Level1Tutorial2 : MonoBehaviour
 {
     public RectTransform tutorial2;
 
-    private bool isHoldeSprint = false;
+    private bool isHoldSprint = false;
 
     void Start()
     {
